@@ -36,6 +36,7 @@ namespace MIVOTIX
             this.mSE_CHImfo = new System.Windows.Forms.ToolStripMenuItem();
             this.mSE_FunSetting = new System.Windows.Forms.ToolStripMenuItem();
             this.mSE_DTMF = new System.Windows.Forms.ToolStripMenuItem();
+            this.mSE_ANICode = new System.Windows.Forms.ToolStripMenuItem();
             this.mS_Program = new System.Windows.Forms.ToolStripMenuItem();
             this.mSP_Read = new System.Windows.Forms.ToolStripMenuItem();
             this.mSP_Write = new System.Windows.Forms.ToolStripMenuItem();
@@ -122,7 +123,8 @@ namespace MIVOTIX
             this.mS_Edit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mSE_CHImfo,
             this.mSE_FunSetting,
-            this.mSE_DTMF});
+            this.mSE_DTMF,
+            this.mSE_ANICode});
             this.mS_Edit.Name = "mS_Edit";
             // 
             // mSE_CHImfo
@@ -142,6 +144,12 @@ namespace MIVOTIX
             resources.ApplyResources(this.mSE_DTMF, "mSE_DTMF");
             this.mSE_DTMF.Name = "mSE_DTMF";
             this.mSE_DTMF.Click += new System.EventHandler(this.mSE_DTMF_Click);
+            // 
+            // mSE_ANICode
+            // 
+            resources.ApplyResources(this.mSE_ANICode, "mSE_ANICode");
+            this.mSE_ANICode.Name = "mSE_ANICode";
+            this.mSE_ANICode.Click += new System.EventHandler(this.mSE_ANICode_Click);
             // 
             // mS_Program
             // 
@@ -322,6 +330,7 @@ namespace MIVOTIX
         private System.Windows.Forms.ToolStripMenuItem mSE_CHImfo;
         private System.Windows.Forms.ToolStripMenuItem mSE_FunSetting;
         private System.Windows.Forms.ToolStripMenuItem mSE_DTMF;
+        private System.Windows.Forms.ToolStripMenuItem mSE_ANICode;
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripButton tS_New;
         private System.Windows.Forms.ToolStripButton tS_Save;

@@ -139,7 +139,7 @@ namespace MIVOTIX
             // Forms that are still null are built from theRadioData when first opened, so only
             // open forms need reloading.
             theRadioData = new ClassTheRadioData();
-            formChannelList.LoadData(theRadioData.ChannelData);
+            formChannelList.LoadData(theRadioData.ChannelData, theRadioData.zoneName);
             if(formRadioFunction!=null)formRadioFunction.LoadData(theRadioData.funCfgData);
             if(formDTMF!=null)formDTMF.LoadData(theRadioData.dtmfData);
             if (formContacts != null) formContacts.LoadData(theRadioData.aniData);
@@ -161,7 +161,7 @@ namespace MIVOTIX
                         // theRadioData is replaced only if CreatObjFromFile returns. If it throws,
                         // the message below shows and the data in memory stays as it was.
                         theRadioData = ClassTheRadioData.CreatObjFromFile(fS);
-                        formChannelList.LoadData(theRadioData.ChannelData);
+                        formChannelList.LoadData(theRadioData.ChannelData, theRadioData.zoneName);
                         if(formRadioFunction!=null)formRadioFunction.LoadData(theRadioData.funCfgData);
                         if(formDTMF!=null)formDTMF.LoadData(theRadioData.dtmfData);
                         if (formContacts != null) formContacts.LoadData(theRadioData.aniData);
@@ -281,7 +281,7 @@ namespace MIVOTIX
                 // they show what was read.
                 if (DialogResult.OK == frm.ShowDialog())
                 {
-                    formChannelList.LoadData(theRadioData.ChannelData);
+                    formChannelList.LoadData(theRadioData.ChannelData, theRadioData.zoneName);
                     if(formRadioFunction!=null)formRadioFunction.LoadData(theRadioData.funCfgData);
                     if(formDTMF!=null)formDTMF.LoadData(theRadioData.dtmfData);
                     if (formContacts != null) formContacts.LoadData(theRadioData.aniData);

@@ -6,8 +6,6 @@ using System.Threading;
 using System.Timers;
 using System.Xml.Serialization;
 
-using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Controls;
 
 namespace MIVOTIX
 {
@@ -162,9 +160,11 @@ namespace MIVOTIX
                             sP.Write(tem7_8, 0, tem7_8.Length);          //握手步骤1
 
                             // From here on, each one-second tick sets flagRetry, and the loop
-                            // below turns that into a retry.
+                            // below turns that into a retry. Only the flag is cleared: the count
+                            // runs on when a timeout in step 2 sends the string again, so a port
+                            // where nothing answers gives up once the retries are spent.
                             timer.Start();
-                            resetRetryCount();
+                            flagRetry = false;
                             state = STATE.HandShakeStep2;
                             break;
                         case STATE.HandShakeStep2:
@@ -621,7 +621,7 @@ namespace MIVOTIX
                                 imf1[12] = (byte)theRadioData.funCfgData.CbB_SendIDDelay;
                                 imf1[13] = (byte)theRadioData.funCfgData.CbB_CH_A_DisplayMode;
                                 imf1[14] = (byte)theRadioData.funCfgData.CbB_CH_B_DisplayMode;
-                                imf1[15] = (byte)theRadioData.funCfgData.CbB_BusyLock;
+                                imf1[15] = (byte)(theRadioData.funCfgData.CB_StopSendOnBusy ? 1 : 0);
 
                                 imf1[16] = (byte)theRadioData.funCfgData.CbB_AutoKeyLock;
                                 imf1[17] = (byte)theRadioData.funCfgData.CbB_AlarmMode;
@@ -1307,6 +1307,7 @@ namespace MIVOTIX
             channel.Scram = tem;		//加解密信息
 
             channel.Bandwide = (dat[15] & 0x40) >> 6;			//发射宽带
+            channel.Fhss = (dat[15] & 0x30) >> 4;			//跳频
             channel.BusyLock = (dat[15] & 0x08) >> 3;			//繁忙锁定
             channel.ScanAdd = (dat[15] & 0x04) >> 2;
             channel.Learning = dat[15] & 0x01;				//读入边带参数
