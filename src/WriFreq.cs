@@ -6,7 +6,6 @@ using System.Threading;
 using System.Timers;
 using System.Xml.Serialization;
 
-
 namespace MIVOTIX
 {
     class WriFreq

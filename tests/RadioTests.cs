@@ -68,7 +68,6 @@ namespace MIVOTIX.Tests
             Assert.True(Transfer(port, data, OPERATION_TYPE.WRITE));
             ClassTheRadioData read = new ClassTheRadioData();
             read.ChannelData[5].RxFreq = "430.00000";
-            read.funCfgData.CB_StopSendOnBusy = false;
             Assert.True(Transfer(port, read, OPERATION_TYPE.READ));
 
             Channel back = read.ChannelData[0];
