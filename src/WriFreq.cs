@@ -69,8 +69,9 @@ namespace MIVOTIX
         }
 
         /// <summary>
-        /// The Elapsed handler only sets flagRetry, and the polling loops act on it. With a 1000 ms
-        /// interval and five retries, a stalled step gives up after about six seconds.
+        /// The Elapsed handler sets flagRetry, and the polling loops act on it; once the transfer
+        /// has ended, it stops the timer. With a 1000 ms interval and five retries, a stalled step
+        /// gives up after about six seconds.
         /// </summary>
         private void TimerInit()
         {
@@ -332,9 +333,6 @@ namespace MIVOTIX
                             // total.
                             if (sP.BytesToRead >= (buffer[3] + 4))
                             {
-                                timer.Stop();
-                                resetRetryCount();
-
                                 sP.Read(bufForData, 0, (buffer[3] + 4));
 
                                 int iEncrySymblIndex = 0;
@@ -360,10 +358,13 @@ namespace MIVOTIX
                                 }
 
                                 // A block is used only when the echoed address bytes match the
-                                // request. Otherwise nothing is stored and the state stays at
-                                // ReadStep2.
+                                // request. Otherwise nothing is stored, the state stays at
+                                // ReadStep2 and the timer runs on, so the retries run out.
                                 if (bufForData[1] == buffer[1] && bufForData[2] == buffer[2])      //接收地址比较
                                 {
+                                    timer.Stop();
+                                    resetRetryCount();
+
                                     // The default split is four 16-byte quarters, used by the
                                     // function, DTMF and zone-name blocks. Channel and VFO blocks
                                     // replace it with two 32-byte halves.
@@ -808,7 +809,6 @@ namespace MIVOTIX
                     if (timesOfRetry > 0)
                     {
                         timesOfRetry--;
-                        tem = 0;
                         flagRetry = false;
                     }
                     else
@@ -1318,7 +1318,7 @@ namespace MIVOTIX
 
             if (0xa0 == dat[19])
             {
-                dc += hexSymbol[(dat[18] & 0x70) >> 4];
+                dc += hexSymbol[(dat[18] & 0xf0) >> 4];
                 dc += hexSymbol[dat[18] & 0x0f];
                 dc += hexSymbol[(dat[17] & 0xf0) >> 4];
                 dc += hexSymbol[dat[17] & 0x0f];
@@ -1340,13 +1340,15 @@ namespace MIVOTIX
             Encoding chineseEncoding = Encoding.GetEncoding("gb2312");
 
             // A byte of 0xA1 or more is taken as the first byte of a two-byte GB2312 character, so
-            // the count moves on by two. A 0x00 or 0xFF byte ends the name.
+            // the count moves on by two; in the last byte its second half was cut off, so the name
+            // ends before it. A 0x00 or 0xFF byte ends the name.
             for (int i = 0; i < 12; )
             {
                 if (0x00 != dat[20 + i] && 0xff != dat[20 + i])
                 {
                     if (dat[20 + i] >= 0xa1)
                     {
+                        if (i == 11) break;
                         nameLen += 2;
                         i += 2;
                         continue;
@@ -1647,9 +1649,10 @@ namespace MIVOTIX
         //定时器中断函数
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // Runs on a thread-pool thread and only raises the flag. The polling loops do the
-            // rest.
+            // Runs on a thread-pool thread and raises the flag. The polling loops do the rest.
+            // Once the transfer has ended, in any way, the tick stops the timer.
             flagRetry = true;   //超时重传标志置1
+            if (!flagTransmitting) timer.Stop();
         }
 
     }//end: class

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.IO.Ports;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace MIVOTIX.Tests
@@ -13,6 +15,16 @@ namespace MIVOTIX.Tests
             MySerialPort sP = new MySerialPort(port, 57600, Parity.None, 8, StopBits.One);
             sP.Open();
             return new WriFreq(sP, data, op, 0).DoIt();
+        }
+
+        //对讲机替身, 其第四个回答由一行Python改动/The radio stand-in, its fourth answer changed by a line of Python
+        static Process Radio(string link, string change)
+        {
+            Process radio = Process.Start("python3", "-c \"import os, sys, time\nsys.path.insert(0, '" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs") + "')\n"
+                + "import radio\nwrite, n = os.write, [0]\ndef answer(fd, b):\n    n[0] += 1\n    if n[0] == 4: " + change + "\n    return write(fd, b)\n"
+                + "os.write = answer\nsys.argv = ['radio.py', '" + link + "', '" + link + ".bin']\nradio.main()\"");
+            for (int i = 0; i < 50 && !File.Exists(link); i++) System.Threading.Thread.Sleep(100);
+            return radio;
         }
 
         [Fact]
@@ -39,6 +51,9 @@ namespace MIVOTIX.Tests
             data.ChannelData[959].RxFreq = "999.99999";
             data.ChannelData[959].TxFreq = "999.99999";
             data.ChannelData[959].StrRxCtsDcs = "254.1";
+            data.ChannelData[1].RxFreq = "433.00000";
+            //13个GB2312字节, 写入时截成12个/13 GB2312 bytes, cut to 12 on writing, in the middle of 中
+            data.ChannelData[1].Name = "ABCDEFGHIJK中";
             data.zoneName[0] = "Zone A";
             data.zoneName[15] = "Twelve chars";
             FunCfgData fun = data.funCfgData;
@@ -75,6 +90,7 @@ namespace MIVOTIX.Tests
                 new object[] { "146.52500", "18.00000", "88.5", "D754I", 2, 1, 2, 3, 1, 1, 1, 14, 3, "12AB34", "中继台CH1" },
                 new object[] { back.RxFreq, back.TxFreq, back.StrRxCtsDcs, back.StrTxCtsDcs, back.TxPower, back.Bandwide, back.Scram, back.Fhss,
                     back.BusyLock, back.ScanAdd, back.Learning, back.SignalGroup, back.Pttid, back.FhssCode, back.Name });
+            Assert.Equal("ABCDEFGHIJK", read.ChannelData[1].Name);
             Assert.Equal("999.99999", read.ChannelData[959].RxFreq);
             Assert.Equal("254.1", read.ChannelData[959].StrRxCtsDcs);
             Assert.Null(read.ChannelData[5].RxFreq);
@@ -91,6 +107,50 @@ namespace MIVOTIX.Tests
                 new object[] { funBack.VfoB.Frequency, funBack.VfoB.StrRxCts, funBack.VfoB.Step, funBack.VfoB.Fhss, funBack.VfoB.SignalGroup });
             Assert.Equal(new object[] { "12A*#", 2, 4, "D#0", "99999", "" },
                 new object[] { read.dtmfData.AniCode, read.dtmfData.Pttid, read.dtmfData.LastTimeStop, read.dtmfData.DtmfGroup[1], read.dtmfData.DtmfGroup[17], read.dtmfData.DtmfGroup[2] });
+        }
+
+        [Fact]
+        public void LateAcknowledgement_WritesEachChannelAtItsOwnAddress()
+        {
+            string link = Path.Combine(Path.GetTempPath(), "radio-late-ack");
+            Process radio = Radio(link, "time.sleep(1.5)");
+            try
+            {
+                ClassTheRadioData data = new ClassTheRadioData();
+                for (int i = 0; i < 4; i++)
+                {
+                    data.ChannelData[i].RxFreq = (430 + i) + ".00000";
+                }
+                Assert.True(Transfer(link, data, OPERATION_TYPE.WRITE));
+                ClassTheRadioData read = new ClassTheRadioData();
+                Assert.True(Transfer(link, read, OPERATION_TYPE.READ));
+                Assert.Equal("432.00000", read.ChannelData[2].RxFreq);
+            }
+            finally
+            {
+                radio.Kill();
+                File.Delete(link);
+                File.Delete(link + ".bin");
+            }
+        }
+
+        [Fact]
+        public async Task AnswerForAnotherAddress_EndsTheReadWithFalse()
+        {
+            string link = Path.Combine(Path.GetTempPath(), "radio-wrong-address");
+            Process radio = Radio(link, "b = b[:1] + bytes([b[1] ^ 1]) + b[2:]");
+            try
+            {
+                Task<bool> read = Task.Run(() => Transfer(link, new ClassTheRadioData(), OPERATION_TYPE.READ));
+                Assert.Same(read, await Task.WhenAny(read, Task.Delay(20000)));
+                Assert.False(await read);
+            }
+            finally
+            {
+                radio.Kill();
+                File.Delete(link);
+                File.Delete(link + ".bin");
+            }
         }
 
         [Fact]
