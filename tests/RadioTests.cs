@@ -17,14 +17,24 @@ namespace MIVOTIX.Tests
             return new WriFreq(sP, data, op, 0).DoIt();
         }
 
-        //对讲机替身, 其第四个回答由一行Python改动/The radio stand-in, its fourth answer changed by a line of Python
-        static Process Radio(string link, string change)
+        //对讲机替身, 其第四个回答由一行Python改动/Runs use with the radio stand-in, its fourth answer changed by a line of Python
+        static void WithRadio(string change, Action<string> use)
         {
+            string link = Path.Combine(Path.GetTempPath(), "radio-changed");
             Process radio = Process.Start("python3", "-c \"import os, sys, time\nsys.path.insert(0, '" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs") + "')\n"
                 + "import radio\nwrite, n = os.write, [0]\ndef answer(fd, b):\n    n[0] += 1\n    if n[0] == 4: " + change + "\n    return write(fd, b)\n"
                 + "os.write = answer\nsys.argv = ['radio.py', '" + link + "', '" + link + ".bin']\nradio.main()\"");
             for (int i = 0; i < 50 && !File.Exists(link); i++) System.Threading.Thread.Sleep(100);
-            return radio;
+            try
+            {
+                use(link);
+            }
+            finally
+            {
+                radio.Kill();
+                File.Delete(link);
+                File.Delete(link + ".bin");
+            }
         }
 
         [Fact]
@@ -112,9 +122,7 @@ namespace MIVOTIX.Tests
         [Fact]
         public void LateAcknowledgement_WritesEachChannelAtItsOwnAddress()
         {
-            string link = Path.Combine(Path.GetTempPath(), "radio-late-ack");
-            Process radio = Radio(link, "time.sleep(1.5)");
-            try
+            WithRadio("time.sleep(1.5)", link =>
             {
                 ClassTheRadioData data = new ClassTheRadioData();
                 for (int i = 0; i < 4; i++)
@@ -125,32 +133,18 @@ namespace MIVOTIX.Tests
                 ClassTheRadioData read = new ClassTheRadioData();
                 Assert.True(Transfer(link, read, OPERATION_TYPE.READ));
                 Assert.Equal("432.00000", read.ChannelData[2].RxFreq);
-            }
-            finally
-            {
-                radio.Kill();
-                File.Delete(link);
-                File.Delete(link + ".bin");
-            }
+            });
         }
 
         [Fact]
-        public async Task AnswerForAnotherAddress_EndsTheReadWithFalse()
+        public void AnswerForAnotherAddress_EndsTheReadWithFalse()
         {
-            string link = Path.Combine(Path.GetTempPath(), "radio-wrong-address");
-            Process radio = Radio(link, "b = b[:1] + bytes([b[1] ^ 1]) + b[2:]");
-            try
+            WithRadio("b = b[:1] + bytes([b[1] ^ 1]) + b[2:]", link =>
             {
                 Task<bool> read = Task.Run(() => Transfer(link, new ClassTheRadioData(), OPERATION_TYPE.READ));
-                Assert.Same(read, await Task.WhenAny(read, Task.Delay(20000)));
-                Assert.False(await read);
-            }
-            finally
-            {
-                radio.Kill();
-                File.Delete(link);
-                File.Delete(link + ".bin");
-            }
+                Assert.True(read.Wait(20000));
+                Assert.False(read.Result);
+            });
         }
 
         [Fact]
