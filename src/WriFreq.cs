@@ -1247,7 +1247,7 @@ namespace MIVOTIX
 
             if (0x00 != dat[0] && 0xff != dat[0])
             {
-                UInt16 l = (UInt16)dat[1];
+                UInt16 l = dat[1];
 
                 l <<= 8;
                 // Example: 0x75, 0x03 → 885 → "88.5". A low byte of 0x00 or 0xFF reads as OFF.
@@ -1408,21 +1408,21 @@ namespace MIVOTIX
             else
                 theRadioData.funCfgData.CB_TDR = false;
 
-            theRadioData.funCfgData.CbB_TOT = (int)((dat[5] & 0x0f) % 9);
+            theRadioData.funCfgData.CbB_TOT = ((dat[5] & 0x0f) % 9);
 
             if (dat[6] > 0)
                 theRadioData.funCfgData.CB_SoundOfBi = true;
             else
                 theRadioData.funCfgData.CB_SoundOfBi = false;
 
-            theRadioData.funCfgData.CbB_VoicSwitch = (int)(dat[7] & 0x01);
-            theRadioData.funCfgData.CbB_Language = (int)(dat[8] & 0x01);
-            theRadioData.funCfgData.CbB_DTMF = (int)((dat[9] & 0x0f) % 4);
-            theRadioData.funCfgData.CbB_Scan = (int)((dat[10] & 0x0f) % 3);
-            theRadioData.funCfgData.CbB_PTTID = (int)((dat[11] & 0x0f) % 4);
-            theRadioData.funCfgData.CbB_SendIDDelay = (int)((dat[12] & 0x0f) % 7);
-            theRadioData.funCfgData.CbB_CH_A_DisplayMode = (int)((dat[13] & 0x0f) % 3);
-            theRadioData.funCfgData.CbB_CH_B_DisplayMode = (int)((dat[14] & 0x0f) % 3);
+            theRadioData.funCfgData.CbB_VoicSwitch = (dat[7] & 0x01);
+            theRadioData.funCfgData.CbB_Language = (dat[8] & 0x01);
+            theRadioData.funCfgData.CbB_DTMF = ((dat[9] & 0x0f) % 4);
+            theRadioData.funCfgData.CbB_Scan = ((dat[10] & 0x0f) % 3);
+            theRadioData.funCfgData.CbB_PTTID = ((dat[11] & 0x0f) % 4);
+            theRadioData.funCfgData.CbB_SendIDDelay = ((dat[12] & 0x0f) % 7);
+            theRadioData.funCfgData.CbB_CH_A_DisplayMode = ((dat[13] & 0x0f) % 3);
+            theRadioData.funCfgData.CbB_CH_B_DisplayMode = ((dat[14] & 0x0f) % 3);
 
             if (dat[15] > 0)
                 theRadioData.funCfgData.CB_StopSendOnBusy = true;
@@ -1432,8 +1432,8 @@ namespace MIVOTIX
 
         private void GetFunCfgImf_Part2(ClassTheRadioData theRadioData, byte[] dat)
         {
-            theRadioData.funCfgData.CbB_AutoKeyLock = (int)((dat[0] & 0x0f) % 4);
-            theRadioData.funCfgData.CbB_AlarmMode = (int)((dat[1] & 0x0f) % 3);
+            theRadioData.funCfgData.CbB_AutoKeyLock = ((dat[0] & 0x0f) % 4);
+            theRadioData.funCfgData.CbB_AlarmMode = ((dat[1] & 0x0f) % 3);
 
             if (dat[2] > 0)
             {
@@ -1444,11 +1444,11 @@ namespace MIVOTIX
                 theRadioData.funCfgData.CB_AlarmSound = false;
             }
 
-            theRadioData.funCfgData.CbB_TDRTx = (int)((dat[3] & 0x0f) % 3);
-            theRadioData.funCfgData.CbB_TailNoiseClear = (int)(dat[4] & 0x01);
-            theRadioData.funCfgData.CbB_PassRepetNoiseClear = (int)((dat[5] & 0x0f) % 11);
-            theRadioData.funCfgData.CbB_PassRepetNoiseDetect = (int)((dat[6] & 0x0f) % 11);
-            theRadioData.funCfgData.CbB_SoundOfTxEnd = (int)(dat[7] % 3);
+            theRadioData.funCfgData.CbB_TDRTx = ((dat[3] & 0x0f) % 3);
+            theRadioData.funCfgData.CbB_TailNoiseClear = (dat[4] & 0x01);
+            theRadioData.funCfgData.CbB_PassRepetNoiseClear = ((dat[5] & 0x0f) % 11);
+            theRadioData.funCfgData.CbB_PassRepetNoiseDetect = ((dat[6] & 0x0f) % 11);
+            theRadioData.funCfgData.CbB_SoundOfTxEnd = (dat[7] % 3);
 
             if (dat[9] > 0)
             {
@@ -1459,8 +1459,8 @@ namespace MIVOTIX
                 theRadioData.funCfgData.CB_FMRadioEnable = true;
             }
 
-            theRadioData.funCfgData.CbB_WorkModeA = (int)(dat[10] & 0x01);
-            theRadioData.funCfgData.CbB_WorkModeB = (int)((dat[10] & 0x10) >> 4);
+            theRadioData.funCfgData.CbB_WorkModeA = (dat[10] & 0x01);
+            theRadioData.funCfgData.CbB_WorkModeB = ((dat[10] & 0x10) >> 4);
 
             if (dat[11] > 0)
             {
@@ -1471,23 +1471,23 @@ namespace MIVOTIX
                 theRadioData.funCfgData.CB_LockKeyBoard = false;
             }
 
-            theRadioData.funCfgData.CbB_PowerOnMsg = (int)(dat[12] & 0x01);
-            theRadioData.funCfgData.CbB_1750 = (int)((dat[14] & 0x0f) % 4);
+            theRadioData.funCfgData.CbB_PowerOnMsg = (dat[12] & 0x01);
+            theRadioData.funCfgData.CbB_1750 = ((dat[14] & 0x0f) % 4);
         }
 
         private void GetFunCfgImf_Part3(ClassTheRadioData theRadioData, byte[] dat)
         {
-            theRadioData.funCfgData.CbB_VoxDelay = (int)(dat[0] & 0x0f);
-            theRadioData.funCfgData.CbB_TimerMenuQuit = (int)((dat[1] & 0x0f) % 12);
-            theRadioData.funCfgData.CbB_SaveCTSDCSType = (int)((dat[9] & 0x0f) % 3);
-            theRadioData.funCfgData.CbB_KeySide = (int)(dat[10] % 7);
-            theRadioData.funCfgData.CbB_KeySideL = (int)(dat[11] % 7);
-            theRadioData.funCfgData.CbB_KeySide2 = (int)(dat[12] % 7);
+            theRadioData.funCfgData.CbB_VoxDelay = (dat[0] & 0x0f);
+            theRadioData.funCfgData.CbB_TimerMenuQuit = ((dat[1] & 0x0f) % 12);
+            theRadioData.funCfgData.CbB_SaveCTSDCSType = ((dat[9] & 0x0f) % 3);
+            theRadioData.funCfgData.CbB_KeySide = (dat[10] % 7);
+            theRadioData.funCfgData.CbB_KeySideL = (dat[11] % 7);
+            theRadioData.funCfgData.CbB_KeySide2 = (dat[12] % 7);
         }
 
         private void GetFunCfgImf_Part4(ClassTheRadioData theRadioData, byte[] dat)
         {
-            theRadioData.funCfgData.CbB_SwRxModulation = (int)(dat[0] % 2);
+            theRadioData.funCfgData.CbB_SwRxModulation = (dat[0] % 2);
             if (dat[1] != 0)
             {
                 theRadioData.funCfgData.NrSwitch = true;
@@ -1497,7 +1497,7 @@ namespace MIVOTIX
                 theRadioData.funCfgData.NrSwitch = false;
             }
 
-            theRadioData.funCfgData.CbB_MicGain = (int)(dat[2] % 3);
+            theRadioData.funCfgData.CbB_MicGain = (dat[2] % 3);
         }
 
         private String GetANIIDCode(byte[] dat, int offset)
