@@ -154,8 +154,7 @@ namespace MIVOTIX
             openFileDlg.CheckFileExists = true;
             openFileDlg.CheckPathExists = true;
             if (openFileDlg.ShowDialog() == DialogResult.OK) {
-                string fileName = openFileDlg.FileName;
-                filePath = fileName;
+                filePath = openFileDlg.FileName;
                 try {
                     using (Stream fS = new FileStream(filePath, FileMode.Open)) {
                         // theRadioData is replaced only if CreatObjFromFile returns. If it throws,

@@ -193,7 +193,6 @@ namespace MIVOTIX
                                 // Key packet layout: four prefix bytes, one selector byte, then
                                 // random bytes.
                                 buffer = new byte[25];
-                                byte[] bufEncrySymbl16 = new byte[20];
                                 byte[] bufPrefix = Encoding.ASCII.GetBytes("SEND");
                                 for (int i = 0; i < 4; i++)
                                 {
@@ -311,7 +310,6 @@ namespace MIVOTIX
         private bool ReadCHData()
         {
             byte[] buffer = { 0x52, 0x00, 0x00, 0x40 };
-            byte[] buf = new byte[192];
             int tem = 0;
             eepAddr = 0x0000;
 
@@ -437,12 +435,11 @@ namespace MIVOTIX
                                         }
                                         else
                                         {
-                                            int j = 0;
                                             // Blocks 0xA040..0xA100 give j = 0..3, and each holds
                                             // four codes. So 0xA040 fills groups 2..5 and 0xA100
                                             // fills 14..17, which means DtmfGroup needs at least
                                             // 18 entries.
-                                            j = (eepAddr - 0xA040) / 0x40;
+                                            int j = (eepAddr - 0xA040) / 0x40;
                                             theRadioData.dtmfData.DtmfGroup[j * 4 + 2] = ConvertHex2Str_DTMF(bufCHIMF[0]);
                                             theRadioData.dtmfData.DtmfGroup[j * 4 + 2 + 1] = ConvertHex2Str_DTMF(bufCHIMF[1]);
                                             theRadioData.dtmfData.DtmfGroup[j * 4 + 2 + 2] = ConvertHex2Str_DTMF(bufCHIMF[2]);
@@ -451,11 +448,10 @@ namespace MIVOTIX
                                     }
                                     else if (eepAddr >= 0xA200 && eepAddr < 0xA300)
                                     {
-                                        int tmp = 0;
                                         // Blocks 0xA200..0xA2C0 give tmp = 0..3, with four 16-byte
                                         // name slots each, so zoneName needs 16 entries. Only the
                                         // first 12 bytes of a slot are read.
-                                        tmp = (eepAddr - 0xA200) / 0x40;
+                                        int tmp = (eepAddr - 0xA200) / 0x40;
                                         theRadioData.zoneName[tmp * 4] = GetNameString(bufCHIMF[0], 12);
                                         theRadioData.zoneName[tmp * 4 + 1] = GetNameString(bufCHIMF[1], 12);
                                         theRadioData.zoneName[tmp * 4 + 2] = GetNameString(bufCHIMF[2], 12);
@@ -557,7 +553,6 @@ namespace MIVOTIX
                                           0xff,0xff,0xff,0xff,
                                           0xff,0xff,0xff,0xff };
 
-            byte[] buf = new byte[192];
             int tem = 0;
 
             byte[] imf1 = new byte[32];
@@ -865,11 +860,8 @@ namespace MIVOTIX
         {
             String symbol = "0123456789ABCDEF";
 
-            Byte[] qt_RX = new Byte[2];
-            Byte[] qt_TX = new Byte[2];
-
-            qt_RX = CaculateSubaudio_StrToHex(channel.StrRxCtsDcs);
-            qt_TX = CaculateSubaudio_StrToHex(channel.StrTxCtsDcs);
+            Byte[] qt_RX = CaculateSubaudio_StrToHex(channel.StrRxCtsDcs);
+            Byte[] qt_TX = CaculateSubaudio_StrToHex(channel.StrTxCtsDcs);
 
             buf[8 + offset] = qt_RX[0];
             buf[9 + offset] = qt_RX[1];
@@ -990,13 +982,10 @@ namespace MIVOTIX
                     // little-endian 16-bit value. Example: "88.5" → 885 → 0x75, 0x03. The reader
                     // treats a nonzero high byte as CTCSS, so a tone must encode above 255 to read
                     // back as CTCSS.
-                    int index = strDat.Length - 2;
-                    strDat = strDat.Remove(index, 1);
+                    strDat = strDat.Remove(strDat.Length - 2, 1);
                     UInt16 tem = UInt16.Parse(strDat);
-                    byte lowByte = (byte)tem;
-                    byte hightByte = (byte)((tem & 0xff00) >> 8);
-                    buff[0] = lowByte;
-                    buff[1] = hightByte;
+                    buff[0] = (byte)tem;
+                    buff[1] = (byte)((tem & 0xff00) >> 8);
                 }
                 else
                 {
@@ -1051,9 +1040,7 @@ namespace MIVOTIX
 
         private void SetDataVFOQT(string rxQt, string txQt, byte[] dat)
         {
-            byte[] temBuf = new byte[2];
-
-            temBuf = CaculateSubaudio_StrToHex(rxQt);
+            byte[] temBuf = CaculateSubaudio_StrToHex(rxQt);
             dat[8] = temBuf[0];
             dat[9] = temBuf[1];
             temBuf = CaculateSubaudio_StrToHex(txQt);
@@ -1186,7 +1173,6 @@ namespace MIVOTIX
         private string CaculateFreq_HexToStr(byte[] dat)
         {
             int value = 0;
-            string fre;
 
             // A top byte of 0x00 or 0xFF marks an unset frequency and yields null.
             if (dat[3] != 0xff && dat[3] != 0x00)
@@ -1205,9 +1191,7 @@ namespace MIVOTIX
                 }
 
                 // Example: 0x00, 0x25, 0x65, 0x14 → 14652500 → "146.52500".
-                fre = value.ToString().Insert(value.ToString().Length - 5, ".");
-
-                return fre;
+                return value.ToString().Insert(value.ToString().Length - 5, ".");
             }
             else
             {
@@ -1267,9 +1251,7 @@ namespace MIVOTIX
             // The low byte is a 1-based table index, accepted in 1..210.
             if (0x00 != dat[0] && dat[0] <= 210)            // if the low byte!=0
             {
-                String cdcss = CTCSS_DCS_TABLE.DCS_Table[dat[0] - 1];
-
-                return cdcss;
+                return CTCSS_DCS_TABLE.DCS_Table[dat[0] - 1];
             }
             else
             {
@@ -1336,7 +1318,6 @@ namespace MIVOTIX
         private void GetTheNameOfCH(Channel channel, byte[] dat)
         {
             int nameLen = 0;
-            ASCIIEncoding ascii = new ASCIIEncoding();
             Encoding chineseEncoding = Encoding.GetEncoding("gb2312");
 
             // A byte of 0xA1 or more is taken as the first byte of a two-byte GB2312 character, so
@@ -1602,10 +1583,9 @@ namespace MIVOTIX
             byte[] tem_QT = new byte[] { dat[8], dat[9], dat[10], dat[11] };
             byte[] tem_off = new byte[] { dat[20], dat[21], dat[22], dat[23],
                                                     dat[24],dat[25],dat[26]};
-            String[] tem_subAudio = new string[2];
 
             vfos.Frequency = GetVFO_CurFreq(tem_Freq);
-            tem_subAudio = GetVF0_QTImf(tem_QT);
+            String[] tem_subAudio = GetVF0_QTImf(tem_QT);
             vfos.StrRxCts = tem_subAudio[0];
             vfos.StrTxCts = tem_subAudio[1];
             vfos.OffsetDir = ((dat[14] & 0x30) >> 4) % 3;
@@ -1620,11 +1600,8 @@ namespace MIVOTIX
 
         private Int16 HexToInt(Byte data)
         {
-            Int16 result = 0;
             // Turns a BCD byte into 0..99; for example, 0x25 → 25.
-            result = (Int16)((((data & 0xf0) >> 4) * 10) + (data & 0x0f));
-
-            return result;
+            return (Int16)((((data & 0xf0) >> 4) * 10) + (data & 0x0f));
         }
 
         private String GetNameString(byte[] buf, int maxLen)
@@ -1641,9 +1618,7 @@ namespace MIVOTIX
                 }
                 nameLength++;
             }
-            string name = Encoding.ASCII.GetString(buf, 0, nameLength);
-
-            return name;
+            return Encoding.ASCII.GetString(buf, 0, nameLength);
         }
 
         //定时器中断函数
