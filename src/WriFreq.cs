@@ -858,8 +858,6 @@ namespace MIVOTIX
 
         private void SetChannelCFG_StrToHex(Channel channel, Byte[] buf, int offset)
         {
-            String symbol = "0123456789ABCDEF";
-
             Byte[] qt_RX = CaculateSubaudio_StrToHex(channel.StrRxCtsDcs);
             Byte[] qt_TX = CaculateSubaudio_StrToHex(channel.StrTxCtsDcs);
 
@@ -890,15 +888,15 @@ namespace MIVOTIX
             if (null != channel.FhssCode && "" != channel.FhssCode)
             {
                 buf[19 + offset] = 0xa0;
-                buf[18 + offset] = (byte)symbol.IndexOf(channel.FhssCode[0]);
+                buf[18 + offset] = (byte)hexSymbol.IndexOf(channel.FhssCode[0]);
                 buf[18 + offset] = (byte)(buf[18 + offset] << 4);
-                buf[18 + offset] |= (byte)symbol.IndexOf(channel.FhssCode[1]);
-                buf[17 + offset] = (byte)symbol.IndexOf(channel.FhssCode[2]);
+                buf[18 + offset] |= (byte)hexSymbol.IndexOf(channel.FhssCode[1]);
+                buf[17 + offset] = (byte)hexSymbol.IndexOf(channel.FhssCode[2]);
                 buf[17 + offset] = (byte)(buf[17 + offset] << 4);
-                buf[17 + offset] |= (byte)symbol.IndexOf(channel.FhssCode[3]);
-                buf[16 + offset] = (byte)symbol.IndexOf(channel.FhssCode[4]);
+                buf[17 + offset] |= (byte)hexSymbol.IndexOf(channel.FhssCode[3]);
+                buf[16 + offset] = (byte)hexSymbol.IndexOf(channel.FhssCode[4]);
                 buf[16 + offset] = (byte)(buf[16 + offset] << 4);
-                buf[16 + offset] |= (byte)symbol.IndexOf(channel.FhssCode[5]);
+                buf[16 + offset] |= (byte)hexSymbol.IndexOf(channel.FhssCode[5]);
 
             }
 
@@ -958,11 +956,11 @@ namespace MIVOTIX
             byte[] buff = new byte[2];
 
             // DCS is stored as the 1-based position in CTCSS_DCS_TABLE.DCS_Table, with a zero high
-            // byte. If no entry matches, the loop ends with i = 210.
+            // byte. If no entry matches, the loop ends with i = 210, the table length.
             if ('D' == strDat[0])
             {
                 int i = 0;
-                for (; i < 210; i++)
+                for (; i < CTCSS_DCS_TABLE.DCS_Table.Length; i++)
                 {
                     if (CTCSS_DCS_TABLE.DCS_Table[i] == strDat)
                     {
@@ -1249,7 +1247,7 @@ namespace MIVOTIX
         private string CaculateCDCSS_HexToStr(byte[] dat)
         {
             // The low byte is a 1-based table index, accepted in 1..210.
-            if (0x00 != dat[0] && dat[0] <= 210)            // if the low byte!=0
+            if (0x00 != dat[0] && dat[0] <= CTCSS_DCS_TABLE.DCS_Table.Length)            // if the low byte!=0
             {
                 return CTCSS_DCS_TABLE.DCS_Table[dat[0] - 1];
             }
