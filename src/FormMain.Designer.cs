@@ -195,7 +195,7 @@ namespace MIVOTIX
             // 
             resources.ApplyResources(this.mSE_ImportPic, "mSE_ImportPic");
             this.mSE_ImportPic.Name = "mSE_ImportPic";
-            this.mSE_ImportPic.Click += new System.EventHandler(this.mSE_ImportPic_Click_1);
+            this.mSE_ImportPic.Click += new System.EventHandler(this.mSE_ImportPic_Click);
             // 
             // mS_Help
             // 

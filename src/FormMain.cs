@@ -432,7 +432,7 @@ namespace MIVOTIX
         /// <summary>
         /// 导入图片 Import picture
         /// </summary>
-        private void mSE_ImportPic_Click_1(object sender, EventArgs e)
+        private void mSE_ImportPic_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process myProcess =new System.Diagnostics.Process();
             // The program name has no path, so Windows resolves it from the working directory or

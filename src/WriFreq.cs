@@ -42,7 +42,7 @@ namespace MIVOTIX
         private ClassTheRadioData theRadioData;                                             //保存继电器参数设置
         private int ANICode = 0;
         private int indexEncrySymbol = 0;
-        private byte[] tblEncrySymbols = new byte[4];
+        private byte[] encryKey = new byte[4];
         /// <summary>
         /// Twenty rows of four characters each. A row is picked by a random byte in 0..19, so the
         /// count must stay 20 and each row must stay exactly 4 ASCII characters. A space in a row
@@ -156,8 +156,8 @@ namespace MIVOTIX
                     switch (state)
                     {
                         case STATE.HandShakeStep1:
-                            byte[] tem7_8 = Encoding.ASCII.GetBytes(hStable2_ModelType[MODELTYPE]);
-                            sP.Write(tem7_8, 0, tem7_8.Length);          //握手步骤1
+                            byte[] bufModelType = Encoding.ASCII.GetBytes(hStable2_ModelType[MODELTYPE]);
+                            sP.Write(bufModelType, 0, bufModelType.Length);          //握手步骤1
 
                             // From here on, each one-second tick sets flagRetry, and the loop
                             // below turns that into a retry. Only the flag is cleared: the count
@@ -237,7 +237,7 @@ namespace MIVOTIX
                                 // four ASCII bytes of that row become the scrambling key for every
                                 // block of the session, so it must be set before the packet is
                                 // sent.
-                                tblEncrySymbols = System.Text.Encoding.ASCII.GetBytes(tblEncrySymbol[buffer[indexEncrySymbol + 4]]);
+                                encryKey = System.Text.Encoding.ASCII.GetBytes(tblEncrySymbol[buffer[indexEncrySymbol + 4]]);
                                 sP.Write(buffer, 0, buffer.Length);
                                 resetRetryCount();
                                 state = STATE.HandShakeStep4;
@@ -310,7 +310,7 @@ namespace MIVOTIX
         private bool ReadCHData()
         {
             byte[] buffer = { 0x52, 0x00, 0x00, 0x40 };
-            int tem = 0;
+            int indexCH = 0;
             eepAddr = 0x0000;
 
             while (flagTransmitting)
@@ -344,11 +344,11 @@ namespace MIVOTIX
                                     // hits an excluded case, so running the same test twice gives
                                     // back the original. Example: key 0x41, data 0x12 → 0x53 →
                                     // 0x12.
-                                    if ((' ' != tblEncrySymbols[iEncrySymblIndex])
+                                    if ((' ' != encryKey[iEncrySymblIndex])
                                         && (0x00 != bufForData[i]) && (0xff != bufForData[i]) &&
-                                        (tblEncrySymbols[iEncrySymblIndex] != bufForData[i]) && ((bufForData[i] ^ 0xff) != tblEncrySymbols[iEncrySymblIndex]))
+                                        (encryKey[iEncrySymblIndex] != bufForData[i]) && ((bufForData[i] ^ 0xff) != encryKey[iEncrySymblIndex]))
                                     {
-                                        bufForData[i] ^= tblEncrySymbols[iEncrySymblIndex];
+                                        bufForData[i] ^= encryKey[iEncrySymblIndex];
                                     }
                                     // The key position moves on for every byte, skipped ones
                                     // included, so byte i always uses key byte (i - 4) % 4.
@@ -377,7 +377,7 @@ namespace MIVOTIX
                                     }
 
                                     // Address map: 0x0000–0x77FF holds channels, two 32-byte
-                                    // records per 64-byte block. That makes 480 blocks, so tem
+                                    // records per 64-byte block. That makes 480 blocks, so indexCH
                                     // runs through channel indexes 0..959.
                                     if (eepAddr >= 0x0000 && eepAddr < 0x7800)
                                     {
@@ -390,8 +390,8 @@ namespace MIVOTIX
                                             bufCHIMF[1][i] = bufForData[i + 4 + 32];
                                         }
 
-                                        GetCHImfo_HexToStr(theRadioData, tem++, bufCHIMF[0]);       //参数存储(int CHnum,byte[] dat)
-                                        GetCHImfo_HexToStr(theRadioData, tem++, bufCHIMF[1]);
+                                        GetCHImfo_HexToStr(theRadioData, indexCH++, bufCHIMF[0]);       //参数存储(int CHnum,byte[] dat)
+                                        GetCHImfo_HexToStr(theRadioData, indexCH++, bufCHIMF[1]);
                                     }
                                     else if (eepAddr == 0x8000)
                                     {
@@ -553,7 +553,7 @@ namespace MIVOTIX
                                           0xff,0xff,0xff,0xff,
                                           0xff,0xff,0xff,0xff };
 
-            int tem = 0;
+            int indexCH = 0;
 
             byte[] imf1 = new byte[32];
             byte[] imf2 = new byte[32];
@@ -579,8 +579,8 @@ namespace MIVOTIX
                             // and imf2 are refilled with 0xFF after each acknowledged block.
                             if (eepAddr >= 0x0000 && eepAddr < 0x7800)
                             {
-                                imf1 = GetCHImf_StrToHex(theRadioData.ChannelData[tem++]);
-                                imf2 = GetCHImf_StrToHex(theRadioData.ChannelData[tem++]);
+                                imf1 = GetCHImf_StrToHex(theRadioData.ChannelData[indexCH++]);
+                                imf2 = GetCHImf_StrToHex(theRadioData.ChannelData[indexCH++]);
                             }
                             else if (eepAddr == 0x8000)
                             {
@@ -722,11 +722,11 @@ namespace MIVOTIX
                                 // Same scrambling test as the read path. The rule is its own
                                 // inverse only with these exclusions, so both copies must stay
                                 // identical.
-                                if ((' ' != tblEncrySymbols[jEncrySymblIndex])
+                                if ((' ' != encryKey[jEncrySymblIndex])
                                     && (0x00 != buffer[i]) && (0xff != buffer[i]) &&
-                                    (tblEncrySymbols[jEncrySymblIndex] != buffer[i]) && ((buffer[i] ^ 0xff) != tblEncrySymbols[jEncrySymblIndex]))
+                                    (encryKey[jEncrySymblIndex] != buffer[i]) && ((buffer[i] ^ 0xff) != encryKey[jEncrySymblIndex]))
                                 {
-                                    buffer[i] ^= tblEncrySymbols[jEncrySymblIndex];
+                                    buffer[i] ^= encryKey[jEncrySymblIndex];
                                 }
                                 jEncrySymblIndex = ++jEncrySymblIndex % 4;
                             }
@@ -1088,7 +1088,7 @@ namespace MIVOTIX
             dat[26] = byte.Parse(strRemainFreq[6] + "");
         }
 
-        private void GetANIName(string name, byte[] buf, int offset)
+        private void SetANIName(string name, byte[] buf, int offset)
         {
             int len = 0;
             if (name != "" && null != name)
@@ -1545,7 +1545,7 @@ namespace MIVOTIX
         }
 
 
-        private String[] GetVF0_QTImf(byte[] dat)
+        private String[] GetVFO_QTImf(byte[] dat)
         {
             byte[] tem_RX = new byte[] { dat[0], dat[1] };
             byte[] tem_TX = new byte[] { dat[2], dat[3] };
@@ -1583,7 +1583,7 @@ namespace MIVOTIX
                                                     dat[24],dat[25],dat[26]};
 
             vfos.Frequency = GetVFO_CurFreq(tem_Freq);
-            String[] tem_subAudio = GetVF0_QTImf(tem_QT);
+            String[] tem_subAudio = GetVFO_QTImf(tem_QT);
             vfos.StrRxCts = tem_subAudio[0];
             vfos.StrTxCts = tem_subAudio[1];
             vfos.OffsetDir = ((dat[14] & 0x30) >> 4) % 3;
